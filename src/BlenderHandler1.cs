@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Advertisements; 
-using UnityEngine.UI;
 public class BlenderHandler1 : MonoBehaviour
 {
 	public static BlenderHandler1 instance; 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Advertisements; 
-using UnityEngine.UI;
 using System;//this is for static variables
 public class GenerlClass{
 	public static string Level=string.Empty;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Advertisements; 
-using UnityEngine.UI;
 public class JugHandler : MonoBehaviour {
 	public static JugHandler instance = null;
 	public static float i;
@@ -33,6 +32,7 @@ public class JugHandler : MonoBehaviour {
 		
 		GameObject.Find("Jug").GetComponent<tk2dSprite>().color=new Color(1,1,1,1);
 		GameObject.Find("JucirCap").GetComponent<tk2dSprite>().color=new Color(1,1,1,1);
+		GenerlClass.juiceready="NO";
 	}
 	
 	public void RedJuiceMethod()
