@@ -113,7 +113,7 @@ public class Level1 : MonoBehaviour
 				"easetype",
 				iTween.EaseType.easeOutBack,
 				"oncomplete",
-				"CatAnimation1",
+				string.Empty,
 				"oncompletetarget",
 				base.gameObject
 			}));
@@ -131,7 +131,7 @@ public class Level1 : MonoBehaviour
 				"easetype",
 				iTween.EaseType.easeOutBack,
 				"oncomplete",
-				"CatAnimation1",
+				string.Empty,
 				"oncompletetarget",
 				base.gameObject
 			}));

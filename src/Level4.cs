@@ -247,9 +247,9 @@ public class Level4 : MonoBehaviour
 	
 	void MoveCatAfterDeliver(){
 		if (GameObject.Find ("cat1")) {
-			iTween.MoveTo(GameObject.Find("cat1"), iTween.Hash("x", 6.273965f, "y", 1.006995f, "time", 5f, "easetype", iTween.EaseType.easeOutBack,"oncomplete", "CatAnimation1", "oncompletetarget", this.gameObject));
+			iTween.MoveTo(GameObject.Find("cat1"), iTween.Hash("x", 6.273965f, "y", 1.006995f, "time", 5f, "easetype", iTween.EaseType.easeOutBack,"oncomplete", "", "oncompletetarget", this.gameObject));
 		} else {
-			iTween.MoveTo(GameObject.Find("cat2"), iTween.Hash("x", 6.273965f, "y", 1.006995f, "time", 5f, "easetype", iTween.EaseType.easeOutBack,"oncomplete", "CatAnimation1", "oncompletetarget", this.gameObject));
+			iTween.MoveTo(GameObject.Find("cat2"), iTween.Hash("x", 6.273965f, "y", 1.006995f, "time", 5f, "easetype", iTween.EaseType.easeOutBack,"oncomplete", "", "oncompletetarget", this.gameObject));
 		}
 
 		GameObject.Find ("NextBtn").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 1);

@@ -104,6 +104,8 @@ public class GameTests : IDisposable
 		WaitFor (() => Alpha ("NextBtn") == 1);
 		Host.Run (5);
 		Assert.True ((Find ("cat1") ?? Find ("cat2")).transform.position.x > 6);
+		Host.Run (4);
+		Assert.Null ((Find ("cat1") ?? Find ("cat2")).GetComponent<iTween> ());
 	}
 
 	[Theory]
@@ -123,6 +125,10 @@ public class GameTests : IDisposable
 			bool dancing = Find ("duck3") != null;
 			Host.Run (1);
 			Assert.NotEqual (dancing, Find ("duck3") != null);
+		}
+		if (level == "Level4") {
+			Host.Run (9);
+			Assert.Null ((Find ("cat1") ?? Find ("cat2")).GetComponent<iTween> ());
 		}
 	}
 
