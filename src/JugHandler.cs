@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Advertisements; 
 public class JugHandler : MonoBehaviour {
 	public static JugHandler instance = null;
-	public static float i;
+	public static float scalestep;
 	public static string juicename;
 	
 	// Use this for initialization
@@ -37,7 +37,7 @@ public class JugHandler : MonoBehaviour {
 	
 	public void RedJuiceMethod()
 	{
-		i=0;
+		scalestep=0;
 		juicename="redjuice";
 		if(GameObject.Find("TempJug").GetComponent<tk2dSprite>().color.a==1&&GameObject.Find("redjuice").transform.localScale.y<1)
 		{
@@ -56,7 +56,7 @@ public class JugHandler : MonoBehaviour {
 	// Grapes JUice
 	public void GrapesJuiceMethod()
 	{
-		i=0;
+		scalestep=0;
 		juicename="grapesjuice";
 		if(GameObject.Find("TempJug").GetComponent<tk2dSprite>().color.a==1&&GameObject.Find("grapesjuice").transform.localScale.y<1)
 		{
@@ -73,7 +73,7 @@ public class JugHandler : MonoBehaviour {
 	}
 	public void OrangeJuiceMethod()
 	{
-		i=0;
+		scalestep=0;
 		juicename="orangejuice";
 		if(GameObject.Find("TempJug").GetComponent<tk2dSprite>().color.a==1&&GameObject.Find("orangejuice").transform.localScale.y<1)
 		{
@@ -91,7 +91,7 @@ public class JugHandler : MonoBehaviour {
 	public void PineappleJuiceMethod()
 	{
 		juicename="pineapplejuice";
-		i=0;
+		scalestep=0;
 		if(GameObject.Find("TempJug").GetComponent<tk2dSprite>().color.a==1&&GameObject.Find("pineapplejuice").transform.localScale.y<1)
 		{
 			GameObject.Find("PineAppleJuice").GetComponent<ParticleSystem>().Play();
@@ -109,7 +109,7 @@ public class JugHandler : MonoBehaviour {
 	{
 		if(GameObject.Find(juicename).transform.localScale.y<1)
 		{
-			GameObject.Find(juicename).transform.localScale=new Vector3(1f,GameObject.Find(juicename).transform.localScale.y+i,1f);
+			GameObject.Find(juicename).transform.localScale=new Vector3(1f,GameObject.Find(juicename).transform.localScale.y+scalestep,1f);
 			Invoke("IncreaseScale",1f);
 		}
 		else if(juicename=="redjuice")
@@ -131,7 +131,7 @@ public class JugHandler : MonoBehaviour {
 	}
 	void IncreaseScale()
 	{
-		i+=0.1f;
+		scalestep+=0.1f;
 		Invoke("JuiceScaleIncrease",2);
 	}
 }
