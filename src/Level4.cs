@@ -60,7 +60,7 @@ public class Level4 : MonoBehaviour
 		if (GenerlClass.thoughtdestroy == "NO") {		
 			Invoke ("PigAnimation2", 1f);
 		}else {
-			Invoke("MovePidAfterDeliver", 3f);
+			Invoke("MovePigAfterDeliver", 3f);
 			Invoke("Zebra", 3f+3f);
 		} 
 	}
@@ -72,13 +72,13 @@ public class Level4 : MonoBehaviour
 		if (GenerlClass.thoughtdestroy == "NO") {		
 			Invoke ("PigAnimation1", 1f);
 		}else{
-			Invoke("MovePidAfterDeliver", 3f);
+			Invoke("MovePigAfterDeliver", 3f);
 			Invoke("Zebra", 3f+3f);
 		}
 	}
 
 
-	void MovePidAfterDeliver(){
+	void MovePigAfterDeliver(){
 		if (GameObject.Find ("pig1") != null) {
 			iTween.MoveTo (GameObject.Find ("pig1"), iTween.Hash ("x", 6.26f, "y", 0.4475023f, "time", 5f, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "", "oncompletetarget", this.gameObject));
 		} else {
